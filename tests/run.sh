@@ -2,7 +2,7 @@
 # Builds clean, starts it as the README does beside the stand-in uninstallers, and checks what it did.
 cd "$(dirname "$0")/.." || exit 1
 dir=$(mktemp -d) && dotnet build src -o "$dir" || exit 1
-mkdir "$dir/Bison" "$dir/Chicony" && cp stubs/setup.exe "$dir/Bison" && cp stubs/setup.exe "$dir/Chicony"
+for d in Bison Chicony; do mkdir "$dir/$d" && cp stubs/setup.exe "$dir/$d"; done
 key="$dir/home/.mono/registry/CurrentUser/software/ccd"
 mkdir -p "$key"
 passed=0 failed=0
