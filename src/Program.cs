@@ -16,7 +16,6 @@ namespace clean
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo();
             string args, exePath;
             // Package folders are resolved beside the executable, not from the current directory.
             string folder = Path.GetDirectoryName(Application.ExecutablePath);
